@@ -1,4 +1,4 @@
-// Plays Unity's part: lays out a level as the editor would, sends the engine's messages, drives a short run.
+// Plays Unity's part: lays out a level as the editor would and sends the engine's messages.
 using System;
 using UnityEngine;
 
@@ -11,7 +11,6 @@ public static class Level {
 		new GameObject("healthbar").AddComponent<UISlider>();
 		var controls = new GameObject("controls");
 		controls.AddComponent<Button>().buttonName = "brake";
-		controls.AddComponent<GUITexture>();
 		controls.AddComponent<ButtonDownTextureChange>();
 		var saves = new GameObject("saves").AddComponent<Save_score>();
 		saves.current_lvl = number;
@@ -30,10 +29,9 @@ public static class Level {
 		new GameObject("zombie").AddComponent<Collider>();
 		var target = new GameObject("target").AddComponent<PlaceTargetWithMouse>();
 		target.setTargetOn = car;
-		target.saves = saves;
 		target.used_wp = 2;
 		target.w1 = new GameObject("w1");
-		target.w1.transform.position = new Vector3(0, 0, 50);
+		target.w1.transform.position = new(0, 0, 50);
 		target.w2 = new GameObject("w2");
 		Send("OnEnable");
 		Send("Start");
@@ -46,7 +44,7 @@ public static class Level {
 	}
 
 	public static void Touch(string name, float speed) {
-		spot.rigidbody.velocity = new Vector3(speed, 0, 0);
+		spot.rigidbody.velocity = new(speed, 0, 0);
 		spot.gameObject.SendMessage("OnTriggerStay", GameObject.Find(name).GetComponent<Collider>());
 	}
 
@@ -64,8 +62,7 @@ public static class Level {
 		Load(1);
 		spot.fuel = 30;
 		Touch("Gas_station", 0);
-		Frame();
 		Touch("Parking", 0);
-		Console.WriteLine($"fuel {spot.fuel}, level complete: {spot.manager.level_comp_screen.activeSelf}, time scale {Time.timeScale}");
+		Console.WriteLine($"fuel {spot.fuel}, level complete: {spot.manager.level_comp_screen.activeSelf}");
 	}
 }

@@ -6,7 +6,6 @@ public class Save_score : MonoBehaviour {
 	public bool level_comp;
 	public bool level_failed;
 
-	// Keeps the stars won under the level's number.
 	public void save_progress () {
 		PlayerPrefs.SetInt ("level" + current_lvl, stars);
 	}

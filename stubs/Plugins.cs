@@ -1,10 +1,10 @@
-// Stand-ins for the input kit, the UI kit, analytics and the ad services: they send and show nothing, and no ad is preloaded.
+// Stand-ins for the input kit, the UI kit, analytics and the ads, which send and show nothing.
 using UnityEngine;
 
 public class Button : MonoBehaviour { public string buttonName; }
 
 public static class CrossPlatformInput {
-	// The buttons that the host pressed or released in this frame.
+	// Set by the host for one frame.
 	public static string pressed, released;
 	public static bool GetButtonDown(string name) => name == pressed;
 	public static bool GetButtonUp(string name) => name == released;

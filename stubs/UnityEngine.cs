@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: only what the game's scripts call. Nothing is drawn or simulated.
+// Stand-in for the Unity engine: only what the scripts call; nothing is drawn.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -26,9 +26,9 @@ public class GameObject : Object {
 	public void SetActive(bool value) => activeSelf = value;
 	public static GameObject Find(string name) => scene.Find(o => o.activeSelf && o.name == name);
 	public T AddComponent<T>() where T : Component, new() {
-		var component = new T { gameObject = this };
-		components.Add(component);
-		return component;
+		var c = new T { gameObject = this };
+		components.Add(c);
+		return c;
 	}
 	public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 	public void SendMessage(string methodName, object value = null) {
@@ -74,7 +74,7 @@ public static class PlayerPrefs {
 	public static void SetInt(string key, int value) => ints[key] = value;
 }
 
-// The screen is the ground seen from above: a screen point (x, y) is the ground point (x, 0, y).
+// The screen is the ground seen from above.
 public class Camera {
 	public static Camera main = new();
 	public Ray ScreenPointToRay(Vector3 position) => new(new(position.x, 0, position.y));
