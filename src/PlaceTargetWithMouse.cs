@@ -47,10 +47,10 @@ public class PlaceTargetWithMouse : MonoBehaviour
                 current_wp_num = 1;
             }
         }
-        Ray Raycast = Camera.main.ScreenPointToRay(Input.mousePosition);
-        RaycastHit Hit;
+        Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+        RaycastHit hit;
         // The target is sent only while the mouse ray hits a collider.
-        if (Physics.Raycast(Raycast, out Hit) && setTargetOn != null)
+        if (Physics.Raycast(ray, out hit) && setTargetOn != null)
         {
             // Set wp target to target
             setTargetOn.SendMessage("SetTarget", current_target.transform);
