@@ -4,7 +4,7 @@ public class ParkingSpot : MonoBehaviour {
 	public Save_score saves;
 	public GameObject ctr_obj;
 	public GameManager manager;
-	GameObject ps2;
+	GameObject parking_spot;
 	public GameObject parking;
 
 	public bool pickup_mission;
@@ -100,9 +100,9 @@ public class ParkingSpot : MonoBehaviour {
 			AdmobAd.Instance().Init("YOUR_ADMOB_INTERSTITIAL_ID"); 
 			AdmobAd.Instance().LoadInterstitialAd();
 		}
-		ps2 = GameObject.Find("Parking");
-		if (ps2 != null) {
-						ps2.SetActive (false);
+		parking_spot = GameObject.Find("Parking");
+		if (parking_spot != null) {
+						parking_spot.SetActive (false);
 				}
 		ctr_obj = GameObject.Find("controls");  
 		ctr_obj.SetActive (false);
